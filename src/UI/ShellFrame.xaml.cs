@@ -1,5 +1,4 @@
 using SCommTest.UI.LinkTabs.ViewModel;
-using SCommTest.UI.TraceControl;
 using System.Linq;
 using System.Windows.Controls;
 

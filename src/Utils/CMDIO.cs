@@ -1,15 +1,7 @@
 using Lextm.SharpSnmpLib;
 using SCommTest.Model;
 using SCommTest.UI.LinkTabs.ViewModel;
-using SCommTest.UI.LinkTabs.ViewModel.UC_JalletraPanel;
-using SCommTest.UI.LinkTabs.ViewModel.UC_IFlat;
-using SCommTest.UI.LinkTabs.ViewModel.UC_SnmpControl;
-using SCommTest.UI.LinkTabs.ViewModel.UC_SnmpControl.Log;
-using SCommTest.UI.LinkTabs.ViewModel.UC_SnmpControl.SendSnmp;
-using SCommTest.UI.References.JalletraPanel.ViewModel;
-using SCommTest.UI.References.IFlat.ViewModel;
 using SCommTest.Utils;
-using SCommTest.Utils.CustomEventArgs;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

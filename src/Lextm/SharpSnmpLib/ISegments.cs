@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using log4net;
 
 namespace Lextm.SharpSnmpLib
 {
