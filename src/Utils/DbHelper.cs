@@ -229,6 +229,15 @@ namespace SCommTest.Utils
         /// </summary>
         public static void UpdateSetting(string FieId, string value)
         {
+            SQLiteConnection dbConnection = new SQLiteConnection("Data Source=" + DbHelper.DbPath + ";Version=3;");
+            // FieId is pasted into the SQL, so pass only the setters' fixed column names; the
+            // value goes in as a parameter.
+            string sql = "update TblSetting set [" + FieId + "] = @value";
+            SQLiteCommand command = new SQLiteCommand(sql, dbConnection);
+            command.Parameters.AddWithValue("@value", value);
+            dbConnection.Open();
+            command.ExecuteNonQuery();
+            dbConnection.Close();
         }
 
         /// <summary>
