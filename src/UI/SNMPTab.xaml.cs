@@ -176,7 +176,7 @@ namespace SCommTest.UI
         }
 
         /// <summary>
-        /// Hands the checked device's address to whichever of tab 1 (settings) or tab 4 (update) is
+        /// Hands the checked device's address to whichever of tab 1 (settings) or tab 3 (update) is
         /// open; other tabs are left alone.
         /// </summary>
         private async Task CheckIp()
@@ -188,11 +188,11 @@ namespace SCommTest.UI
                 await SettingTab.Vm.ReflushViewModel();
             }
 
-            if (ViewModelStatic.CurrentWindow.ShellContent.Tabs.SelectedIndex == 4)
+            if (ViewModelStatic.CurrentWindow.ShellContent.Tabs.SelectedIndex == 3)
             {
                 OTATab.CurrentIP = ViewModelStatic.SNMPVM.IPMacVM.Where(o => o.Check).First().Ip;
-                object item = ViewModelStatic.CurrentWindow.ShellContent.Tabs.Items[4];
-                // Tab 4's content must be an OTATab, or the cast gives null and the call throws.
+                object item = ViewModelStatic.CurrentWindow.ShellContent.Tabs.Items[3];
+                // Tab 3's content must be an OTATab, or the cast gives null and the call throws.
                 await ((item as TabItem).Content as OTATab).GetInfo();
             }
         }
