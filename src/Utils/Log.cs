@@ -5,7 +5,7 @@ namespace SCommTest.Utils
 {
     public class Log
     {
-        public static string LogPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Callalio", "IPFTool", "log.txt");
+        static readonly string LogPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Callalio", "IPFTool", "log.txt");
 
         /// <summary>
         /// Appends one line, local time first, to the log file, making its folder when missing.

@@ -30,7 +30,7 @@ namespace Lextm.SharpSnmpLib
 
         public SnmpType TypeCode => SnmpType.Integer32;
 
-        public int ToInt32() => _value;
+        internal int ToInt32() => _value;
 
         public void AppendBytesTo(Stream stream)
         {

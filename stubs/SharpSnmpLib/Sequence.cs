@@ -17,9 +17,9 @@ namespace Lextm.SharpSnmpLib
             _items = items.ToList();
         }
 
-        public int Length => _items.Count;
+        internal int Length => _items.Count;
 
-        public ISnmpData this[int index] => _items[index];
+        internal ISnmpData this[int index] => _items[index];
 
         public SnmpType TypeCode => SnmpType.Sequence;
 
