@@ -24,7 +24,5 @@ namespace Lextm.SharpSnmpLib
         public SnmpType TypeCode => SnmpType.Sequence;
 
         public void AppendBytesTo(Stream stream) => Ber.Write(stream, TypeCode, _items.SelectMany(Ber.ToBytes).ToArray());
-
-        public override string ToString() => "{" + string.Join("; ", _items) + "}";
     }
 }

@@ -20,7 +20,5 @@ namespace Lextm.SharpSnmpLib
         public ObjectIdentifier Id { get; }
 
         public ISnmpData Data { get; }
-
-        public override string ToString() => $"Variable: Id: {Id}; Data: {Data}";
     }
 }

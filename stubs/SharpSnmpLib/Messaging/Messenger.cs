@@ -21,13 +21,7 @@ namespace Lextm.SharpSnmpLib.Messaging
             "inconsistentName"
         };
 
-        static readonly Random Ids = new Random();
-
-        internal static int NextRequestId()
-        {
-            lock (Ids)
-                return Ids.Next(1, int.MaxValue);
-        }
+        internal static int NextRequestId() => Random.Shared.Next(1, int.MaxValue);
 
         public static IList<Variable> Get(VersionCode version, IPEndPoint endpoint, OctetString community, IList<Variable> variables, int timeout) =>
             Check(Request(version, endpoint, community, SnmpType.GetRequestPdu, variables, timeout)).Variables;
