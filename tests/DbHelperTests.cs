@@ -10,10 +10,8 @@ using Xunit;
 namespace SCommTest.Tests
 {
     /// <summary>
-    /// DbHelper keeps its file in a static path, so these tests run one at a time, each on a new
-    /// file.
+    /// Each test runs on a new file at DbHelper's static path.
     /// </summary>
-    [Collection("DbPath")]
     public class DbHelperTests : IDisposable
     {
         public DbHelperTests()

@@ -13,14 +13,6 @@ namespace Lextm.SharpSnmpLib.Messaging
     /// </summary>
     public static class Messenger
     {
-        static readonly string[] ErrorNames =
-        {
-            "noError", "tooBig", "noSuchName", "badValue", "readOnly", "genErr", "noAccess", "wrongType",
-            "wrongLength", "wrongEncoding", "wrongValue", "noCreation", "inconsistentValue",
-            "resourceUnavailable", "commitFailed", "undoFailed", "authorizationError", "notWritable",
-            "inconsistentName"
-        };
-
         internal static int NextRequestId() => Random.Shared.Next(1, int.MaxValue);
 
         public static IList<Variable> Get(VersionCode version, IPEndPoint endpoint, OctetString community, IList<Variable> variables, int timeout) =>
@@ -129,8 +121,7 @@ namespace Lextm.SharpSnmpLib.Messaging
             int status = response.ErrorStatus.ToInt32();
             if (status == 0)
                 return response;
-            string name = status > 0 && status < ErrorNames.Length ? ErrorNames[status] : "unknown";
-            throw new SnmpException($"Error status {status} ({name}) at index {response.ErrorIndex}.");
+            throw new SnmpException($"Error status {status} at index {response.ErrorIndex}.");
         }
     }
 }
