@@ -72,6 +72,23 @@ namespace SCommTest.Tests
         }
 
         [Fact]
+        public async Task AsyncRequestsToASilentPanelReturnAtOnceAndEndAtTheTimeout()
+        {
+            using (var silent = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+            {
+                SNMPHelper.SNMPinit(VersionCode.V1, ((IPEndPoint)silent.Client.LocalEndPoint).Port, 500);
+
+                var get = SNMPHelper.GetAsync(Panel, "1.3.6.1.4.1.12619.1.3.2.0");
+                Assert.False(get.IsCompleted);
+                await Assert.ThrowsAsync<SnmpException>(() => get);
+
+                var set = SNMPHelper.SetAsync(Panel, HexHelper.StrToASCHexs("A5 0F 5A"), "1.3.6.1.4.1.12619.1.4.1.0");
+                Assert.Same(set, await Task.WhenAny(set, Task.Delay(5000)));
+                await Assert.ThrowsAnyAsync<OperationCanceledException>(() => set);
+            }
+        }
+
+        [Fact]
         public void SentCommandAndUrlAreStoredByThePanel()
         {
             byte[] command = HexHelper.StrToASCHexs("A5 0F 5A");

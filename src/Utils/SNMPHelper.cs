@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Net;
+using System.Threading;
 using System.Threading.Tasks;
 using Lextm.SharpSnmpLib;
 using Lextm.SharpSnmpLib.Messaging;
@@ -40,11 +41,13 @@ namespace SCommTest.Utils
 
         public static async Task<IList<Variable> > SetAsync(string ip, byte[] cmd, string oid)
         {
-            // SNMP_TIMEOUT is not passed here, unlike in Set.
+            // Cancelled after SNMP_TIMEOUT ms, like the timeout of Set.
+            using var timeout = new CancellationTokenSource(SNMP_TIMEOUT);
             var result = await Messenger.SetAsync(SNMP_VER,
                                         new IPEndPoint(IPAddress.Parse(ip), SNMP_PORT),
                                         new OctetString("public"),
-                                        new List<Variable> { new Variable(new ObjectIdentifier(oid), new OctetString(cmd)) });
+                                        new List<Variable> { new Variable(new ObjectIdentifier(oid), new OctetString(cmd)) },
+                                        timeout.Token);
             return result;
         }
 
@@ -79,14 +82,12 @@ namespace SCommTest.Utils
             IList<Variable> result;
             try
             {
-                // This blocking Get runs before the first await, so the caller waits up to
-                // SNMP_TIMEOUT ms before GetAsync hands back a task.
-                result = Messenger.Get(SNMP_VER,
+                // The blocking Get runs on the thread pool, so the caller gets the task at once.
+                result = await Task.Run(() => Messenger.Get(SNMP_VER,
                                             new IPEndPoint(IPAddress.Parse(ip), SNMP_PORT),
                                             new OctetString("public"),
                                             new List<Variable> { new Variable(new ObjectIdentifier(oid)) },
-                                            SNMP_TIMEOUT);
-                await Task.Delay(1);
+                                            SNMP_TIMEOUT));
             }
             catch (SnmpException ex)
             {

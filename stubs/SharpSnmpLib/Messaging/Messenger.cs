@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading;
 using System.Threading.Tasks;
 
 namespace Lextm.SharpSnmpLib.Messaging
@@ -22,18 +23,19 @@ namespace Lextm.SharpSnmpLib.Messaging
             Check(Request(version, endpoint, community, SnmpType.SetRequestPdu, variables, timeout)).Variables;
 
         /// <summary>
-        /// Takes no timeout: the task ends when the response arrives.
+        /// The task ends when the response arrives, or with OperationCanceledException when token
+        /// is cancelled first.
         /// </summary>
-        public static async Task<IList<Variable>> SetAsync(VersionCode version, IPEndPoint endpoint, OctetString community, IList<Variable> variables)
+        public static async Task<IList<Variable>> SetAsync(VersionCode version, IPEndPoint endpoint, OctetString community, IList<Variable> variables, CancellationToken token)
         {
             var request = new Pdu(SnmpType.SetRequestPdu, NextRequestId(), variables);
             using (var udp = new UdpClient(endpoint.AddressFamily))
             {
                 byte[] message = request.ToMessage(version, community);
-                await udp.SendAsync(message, message.Length, endpoint).ConfigureAwait(false);
+                await udp.SendAsync(message, endpoint, token).ConfigureAwait(false);
                 while (true)
                 {
-                    var received = await udp.ReceiveAsync().ConfigureAwait(false);
+                    var received = await udp.ReceiveAsync(token).ConfigureAwait(false);
                     var response = TryRead(received.Buffer, request.RequestId.ToInt32());
                     if (response != null)
                         return Check(response).Variables;
