@@ -95,6 +95,23 @@ namespace SCommTest.Tests
         }
 
         [Fact]
+        public void FileLockedByAnotherConnectionIsKept()
+        {
+            new DbHelper().CheckDbExist();
+            Execute("insert into TblSettingCustom (Title, Cmd) values ('Old', 'A5 01 5A')");
+            using (var other = new SQLiteConnection("Data Source=" + DbHelper.DbPath + ";Version=3;"))
+            {
+                other.Open();
+                using (var exclusive = new SQLiteCommand("begin exclusive", other))
+                    exclusive.ExecuteNonQuery();
+
+                Assert.Throws<SQLiteException>(() => new DbHelper().CheckDbExist());
+            }
+
+            Assert.Equal(1, Query("select * from TblSettingCustom").Rows.Count);
+        }
+
+        [Fact]
         public void MissingSettingColumnIsAddedAndTheRowKept()
         {
             SQLiteConnection.CreateFile(DbHelper.DbPath);

@@ -63,17 +63,18 @@ namespace SCommTest.Utils
                     }
                 }
             }
-            catch (Exception )
+            catch (Exception ex) when (!(ex is SQLiteException { ResultCode: SQLiteErrorCode.Busy or SQLiteErrorCode.Locked }))
             {
-                // Any exception deletes the file and retries once. _ifError is per instance, so
-                // each new DbHelper gets one retry, and a second failure ends here without a
-                // rethrow.
+                // Any exception but a busy or locked file deletes the file and retries once.
+                // _ifError is per instance, so each new DbHelper gets one retry, and a second
+                // failure is rethrown.
                 File.Delete(DbPath);
                 if (!_ifError)
                 {
                     _ifError = true;
                     CheckDbExist();
-                };
+                }
+                else throw;
             }
         }
 
