@@ -101,24 +101,29 @@ namespace SCommTest.UI
         public async Task GetInfo()
         {
             // Disabled for the whole query so overlapping searches cannot interleave their log
-            // lines; an exception from the SNMP reads leaves it disabled.
+            // lines; a failed SNMP read is logged and the button enabled again.
             this.BtnSearch.IsEnabled = false;
-            if (ViewModelStatic.SNMPVM.IPMacVM.Count > 0)
+            try
             {
-                // First() throws when no device is checked, even though the list itself is
-                // non-empty.
-                var model = ViewModelStatic.SNMPVM.IPMacVM.Where(o => o.Check).First();
-                var localVerData = await SNMPHelper.GetAsync(model.Ip, "1.3.6.1.4.1.12619.1.3.18.0");
-                string localVer = "";
-                // An empty SNMP reply is logged as an empty version rather than skipped.
-                if (localVerData.Count > 0)
-                    localVer = localVerData.First().Data.ToString();
-                var remoteVerData = await SNMPHelper.GetAsync(model.Ip, "1.3.6.1.4.1.12619.1.3.19.0");
-                string remoteVer = "";
-                if (remoteVerData.Count > 0)
-                    remoteVer = remoteVerData.First().Data.ToString();
-                this.OTAInfoAppend(new List<Tuple<string, Brush>>() { new Tuple<string, Brush>("Local Version  :", Brushes.Red), new Tuple<string, Brush>(localVer, Brushes.Green) });
-                this.OTAInfoAppend(new List<Tuple<string, Brush>>() { new Tuple<string, Brush>("Server Version :", Brushes.Red), new Tuple<string, Brush>(remoteVer, Brushes.Green) });
+                if (ViewModelStatic.SNMPVM.IPMacVM.Any(o => o.Check))
+                {
+                    var model = ViewModelStatic.SNMPVM.IPMacVM.Where(o => o.Check).First();
+                    var localVerData = await SNMPHelper.GetAsync(model.Ip, "1.3.6.1.4.1.12619.1.3.18.0");
+                    string localVer = "";
+                    // An empty SNMP reply is logged as an empty version rather than skipped.
+                    if (localVerData.Count > 0)
+                        localVer = localVerData.First().Data.ToString();
+                    var remoteVerData = await SNMPHelper.GetAsync(model.Ip, "1.3.6.1.4.1.12619.1.3.19.0");
+                    string remoteVer = "";
+                    if (remoteVerData.Count > 0)
+                        remoteVer = remoteVerData.First().Data.ToString();
+                    this.OTAInfoAppend(new List<Tuple<string, Brush>>() { new Tuple<string, Brush>("Local Version  :", Brushes.Red), new Tuple<string, Brush>(localVer, Brushes.Green) });
+                    this.OTAInfoAppend(new List<Tuple<string, Brush>>() { new Tuple<string, Brush>("Server Version :", Brushes.Red), new Tuple<string, Brush>(remoteVer, Brushes.Green) });
+                }
+            }
+            catch (Exception ex)
+            {
+                this.OTAInfoAppend(new List<Tuple<string, Brush>>() { new Tuple<string, Brush>("Get Failed! " + ex.Message, Brushes.Red) });
             }
             this.BtnSearch.IsEnabled = true;
         }
@@ -130,7 +135,7 @@ namespace SCommTest.UI
 
         private void BtnSetURL_Click(object sender, RoutedEventArgs e)
         {
-            if (ViewModelStatic.SNMPVM.IPMacVM.Count > 0)
+            if (ViewModelStatic.SNMPVM.IPMacVM.Any(o => o.Check))
             {
                 var model = ViewModelStatic.SNMPVM.IPMacVM.Where(o => o.Check).First();
                 CMDIO.SetOTAUrl(model, this.OTAURL.Text);
@@ -145,7 +150,7 @@ namespace SCommTest.UI
 
         private void BtnUpgrade_Click(object sender, RoutedEventArgs e)
         {
-            if (ViewModelStatic.SNMPVM.IPMacVM.Count > 0)
+            if (ViewModelStatic.SNMPVM.IPMacVM.Any(o => o.Check))
             {
                 var model = ViewModelStatic.SNMPVM.IPMacVM.Where(o => o.Check).First();
                 // With nothing selected the command is null and no case matches, so the click does
