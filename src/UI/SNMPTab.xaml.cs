@@ -103,13 +103,16 @@ namespace SCommTest.UI
         /// </summary>
         private async void SearchAgent_Click(object sender, RoutedEventArgs e)
         {
-            // Empty bounds default to the full range 0 to 255; int.Parse below throws if PortText
-            // is empty or not a number.
+            // Empty bounds default to the full range 0 to 255; a port or bound that is not a
+            // number starts no scan.
             if (BeginIp.Text == string.Empty)
                 BeginIp.Text = "0";
 
             if (EndIp.Text == string.Empty)
                 EndIp.Text = "255";
+
+            if (!ushort.TryParse(PortText.Text, out ushort port) || !int.TryParse(BeginIp.Text, out int begin) || !int.TryParse(EndIp.Text, out int end))
+                return;
 
             ViewModelStatic.SNMPVM.IsScanAgent = true;
 
@@ -122,7 +125,7 @@ namespace SCommTest.UI
                 // Subscribed only for the length of this scan so a later scan does not add each
                 // device twice.
                 SNMPHelper.SNMPAgentFound += SNMPHelper_SNMPAgentFound;
-                await SNMPHelper.ScanAgentAsync(netCardModel.Ip, int.Parse(BeginIp.Text), int.Parse(EndIp.Text), int.Parse(PortText.Text));
+                await SNMPHelper.ScanAgentAsync(netCardModel.Ip, begin, end, port);
             }
             // Unsubscribing also runs when no scan was started; removing a handler that was never
             // added does nothing.

@@ -78,8 +78,11 @@ namespace SCommTest.UI
                 TxtPort.Text = "0";
             }
             // The key filters still allow '.' and '-' through typing, and pasting bypasses them,
-            // so non-numeric text here throws FormatException.
-            int port = Convert.ToInt32(TxtPort.Text.ToString());
+            // so text that is not a port number sends nothing.
+            if (!ushort.TryParse(TxtPort.Text, out ushort port))
+            {
+                return;
+            }
             WakeupHelper.WakeUp(TxtMac.Text, netCardMode.Ip, port);
         }
 
