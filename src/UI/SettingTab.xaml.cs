@@ -55,10 +55,8 @@ namespace SCommTest.UI
             {
                 if (ViewModelStatic.SNMPVM.IPMacVM.Count > 0)
                 {
-                    // Assumes one entry is checked whenever the list is non-empty; temp is
-                    // dereferenced without a null test.
                     IPMacViewModel temp = ViewModelStatic.SNMPVM.IPMacVM.Where(o => o.Check).FirstOrDefault();
-                    if (CurrentIP != temp.Ip)
+                    if (temp != null && CurrentIP != temp.Ip)
                     {
                         CurrentIP = temp.Ip;
                         await Vm.ReflushViewModel();
