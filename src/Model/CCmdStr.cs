@@ -27,7 +27,7 @@ namespace SCommTest.Model
         public const string KEY_DOWN = "KEY_DOWN";
         public const string KEY_LEFT = "KEY_LEFT";
         public const string KEY_RIGHT = "KEY_RIGHT";
-        public const string KEY_POWER_ON = "Power_Off";
+        public const string KEY_POWER_ON = "Power_On";
         public const string KEY_INPUT = "KEY_INPUT";
         public const string KEY_MUTE = "KEY_MUTE";
         /// <summary>
