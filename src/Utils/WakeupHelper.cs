@@ -14,7 +14,7 @@ namespace SCommTest.Utils
         public static void WakeUp(string mac,string localip,int port = 0)
         {
             // Bound to localip so the broadcast leaves through that interface.
-            UdpClient udc = new UdpClient(new IPEndPoint(IPAddress.Parse(localip), 0));
+            using UdpClient udc = new UdpClient(new IPEndPoint(IPAddress.Parse(localip), 0));
             udc.Connect(IPAddress.Broadcast, port);
             //构建发送数据
             byte[] dgram = new byte[102];
