@@ -8,6 +8,7 @@ namespace SCommTest.UI
     using System.Windows.Controls;
     using System.Windows.Media;
     using System.Windows.Threading;
+    using SCommTest.Model;
     using SCommTest.UI.LinkTabs.ViewModel;
     using SCommTest.Utils;
 
@@ -108,12 +109,12 @@ namespace SCommTest.UI
                 if (ViewModelStatic.SNMPVM.IPMacVM.Any(o => o.Check))
                 {
                     var model = ViewModelStatic.SNMPVM.IPMacVM.Where(o => o.Check).First();
-                    var localVerData = await SNMPHelper.GetAsync(model.Ip, "1.3.6.1.4.1.12619.1.3.18.0");
+                    var localVerData = await SNMPHelper.GetAsync(model.Ip, OIDModel.GetMainVer);
                     string localVer = "";
                     // An empty SNMP reply is logged as an empty version rather than skipped.
                     if (localVerData.Count > 0)
                         localVer = localVerData.First().Data.ToString();
-                    var remoteVerData = await SNMPHelper.GetAsync(model.Ip, "1.3.6.1.4.1.12619.1.3.19.0");
+                    var remoteVerData = await SNMPHelper.GetAsync(model.Ip, OIDModel.GetNewerVer);
                     string remoteVer = "";
                     if (remoteVerData.Count > 0)
                         remoteVer = remoteVerData.First().Data.ToString();

@@ -24,7 +24,7 @@ namespace SCommTest.Utils
             if (ViewModelStatic.CurrentLinkType == LinkType.SNMP)
             {
                 ////启动升级
-                SNMPHelper.Set(ioName.Ip, ModelHelper.GetCmdByCmdStr("CMD_SET_FDL"), "1.3.6.1.4.1.12619.1.4.1.0");
+                SNMPHelper.Set(ioName.Ip, ModelHelper.GetCmdByCmdStr("CMD_SET_FDL"), OIDModel.SetRs232);
                 ViewModelStatic.LogTable.LogInfoAppend(new List<Tuple<string, System.Windows.Media.Brush>> {
                     new Tuple<string, System.Windows.Media.Brush>("Send-----------", System.Windows.Media.Brushes.Red),
                 } );
@@ -38,7 +38,7 @@ namespace SCommTest.Utils
                 });
 
                 ViewModelStatic.LogTable.LogInfoAppend(new List<Tuple<string, System.Windows.Media.Brush>> {
-                    new Tuple<string, System.Windows.Media.Brush>("OIDModel:", System.Windows.Media.Brushes.Red), new Tuple<string,System.Windows.Media.Brush>("1.3.6.1.4.1.12619.1.4.1.0", System.Windows.Media.Brushes.Green),
+                    new Tuple<string, System.Windows.Media.Brush>("OIDModel:", System.Windows.Media.Brushes.Red), new Tuple<string,System.Windows.Media.Brush>(OIDModel.SetRs232, System.Windows.Media.Brushes.Green),
                 });
 
                 // The logged ComStr is the raw template found by name; First() throws if
@@ -64,8 +64,8 @@ namespace SCommTest.Utils
             {
                 // The progress OID is read synchronously on the caller's thread, so the call
                 // blocks until the reply arrives.
-                SendLog(ioName.Ip, ioName.Mac, "1.3.6.1.4.1.12619.1.3.20.0");
-                var res = SNMPHelper.Get(ioName.Ip, "1.3.6.1.4.1.12619.1.3.20.0");
+                SendLog(ioName.Ip, ioName.Mac, OIDModel.GetOTADownload);
+                var res = SNMPHelper.Get(ioName.Ip, OIDModel.GetOTADownload);
                 ReceiveLog(ioName.Ip, ioName.Mac, res.First().Data.ToString());
 
                 int _res = 0;
@@ -102,7 +102,7 @@ namespace SCommTest.Utils
                 });
 
                 ViewModelStatic.LogTable.LogInfoAppend(new List<Tuple<string, System.Windows.Media.Brush>> {
-                    new Tuple<string, System.Windows.Media.Brush>("Cmd:", System.Windows.Media.Brushes.Red), new Tuple<string,System.Windows.Media.Brush>("1.3.6.1.4.1.12619.1.4.2.0", System.Windows.Media.Brushes.Green),
+                    new Tuple<string, System.Windows.Media.Brush>("Cmd:", System.Windows.Media.Brushes.Red), new Tuple<string,System.Windows.Media.Brush>(OIDModel.SetOTAURL, System.Windows.Media.Brushes.Green),
                 });
 
                 ViewModelStatic.LogTable.LogInfoAppend(new List<Tuple<string, System.Windows.Media.Brush>> {
@@ -114,7 +114,7 @@ namespace SCommTest.Utils
                 } );
 
                 // The URL is sent as ASCII bytes; any non-ASCII character becomes '?' on the wire.
-                SNMPHelper.Set(ioName.Ip, Encoding.ASCII.GetBytes(url), "1.3.6.1.4.1.12619.1.4.2.0");
+                SNMPHelper.Set(ioName.Ip, Encoding.ASCII.GetBytes(url), OIDModel.SetOTAURL);
             }
 
         }
@@ -135,107 +135,107 @@ namespace SCommTest.Utils
                 switch (queryType)
                 {
                     case QueryType.InputSource:
-                        SendLog(ip, mac, "1.3.6.1.4.1.12619.1.3.11.0");
-                        variables = await SNMPHelper.GetAsync(ip, "1.3.6.1.4.1.12619.1.3.11.0");
+                        SendLog(ip, mac, OIDModel.GetCurrentInput);
+                        variables = await SNMPHelper.GetAsync(ip, OIDModel.GetCurrentInput);
                         break;
                     case QueryType.PictrueMode:
-                        SendLog(ip, mac, "1.3.6.1.4.1.12619.1.3.7.0");
-                        variables = await SNMPHelper.GetAsync(ip, "1.3.6.1.4.1.12619.1.3.7.0");
+                        SendLog(ip, mac, OIDModel.GetPictureMode);
+                        variables = await SNMPHelper.GetAsync(ip, OIDModel.GetPictureMode);
                         break;
                     case QueryType.SupportImageMode:
-                        SendLog(ip, mac, "1.3.6.1.4.1.12619.1.3.15.0");
-                        variables = await SNMPHelper.GetAsync(ip, "1.3.6.1.4.1.12619.1.3.15.0");
+                        SendLog(ip, mac, OIDModel.GetSupportImageMode);
+                        variables = await SNMPHelper.GetAsync(ip, OIDModel.GetSupportImageMode);
                         break;
                     case QueryType.SupportSoundMode:
-                        SendLog(ip, mac, "1.3.6.1.4.1.12619.1.3.30.0");
-                        variables = await SNMPHelper.GetAsync(ip, "1.3.6.1.4.1.12619.1.3.30.0");
+                        SendLog(ip, mac, OIDModel.GetSupportSoundMode);
+                        variables = await SNMPHelper.GetAsync(ip, OIDModel.GetSupportSoundMode);
                         break;
                     case QueryType.SupportSourceMode:
-                        SendLog(ip, mac, "1.3.6.1.4.1.12619.1.3.12.0");
-                        variables = await SNMPHelper.GetAsync(ip, "1.3.6.1.4.1.12619.1.3.12.0");
+                        SendLog(ip, mac, OIDModel.GetInputs);
+                        variables = await SNMPHelper.GetAsync(ip, OIDModel.GetInputs);
                         break;
                     case QueryType.SoundMode:
-                        SendLog(ip, mac, "1.3.6.1.4.1.12619.1.3.8.0");
-                        variables = await SNMPHelper.GetAsync(ip, "1.3.6.1.4.1.12619.1.3.8.0");
+                        SendLog(ip, mac, OIDModel.GetSoundMode);
+                        variables = await SNMPHelper.GetAsync(ip, OIDModel.GetSoundMode);
                         break;
                     case QueryType.Lock:
-                        SendLog(ip, mac, "1.3.6.1.4.1.12619.1.3.14.0");
-                        variables = await SNMPHelper.GetAsync(ip, "1.3.6.1.4.1.12619.1.3.14.0");
+                        SendLog(ip, mac, OIDModel.GetLockStatus);
+                        variables = await SNMPHelper.GetAsync(ip, OIDModel.GetLockStatus);
                         break;
                     case QueryType.Backlight:
-                        SendLog(ip, mac, "1.3.6.1.4.1.12619.1.3.31.0");
-                        variables = await SNMPHelper.GetAsync(ip, "1.3.6.1.4.1.12619.1.3.31.0");
+                        SendLog(ip, mac, OIDModel.GetBacklight);
+                        variables = await SNMPHelper.GetAsync(ip, OIDModel.GetBacklight);
                         break;
                     case QueryType.Volume:
-                        SendLog(ip, mac, "1.3.6.1.4.1.12619.1.3.2.0");
-                        variables = await SNMPHelper.GetAsync(ip, "1.3.6.1.4.1.12619.1.3.2.0");
+                        SendLog(ip, mac, OIDModel.GetVolume);
+                        variables = await SNMPHelper.GetAsync(ip, OIDModel.GetVolume);
                         break;
                     // PowerStatus reads the same OID as Lock and is the one case that writes no
                     // send log, so the log shows a reply for it without a matching request.
                     case QueryType.PowerStatus:
-                        variables = await SNMPHelper.GetAsync(ip, "1.3.6.1.4.1.12619.1.3.14.0");
+                        variables = await SNMPHelper.GetAsync(ip, OIDModel.GetLockStatus);
                         break;
                     case QueryType.BacklightUnit:
-                        SendLog(ip, mac, "1.3.6.1.4.1.12619.1.3.32.0");
-                        variables = await SNMPHelper.GetAsync(ip, "1.3.6.1.4.1.12619.1.3.32.0");
+                        SendLog(ip, mac, OIDModel.GetBacklightUnit);
+                        variables = await SNMPHelper.GetAsync(ip, OIDModel.GetBacklightUnit);
                         break;
                     case QueryType.Mute:
-                        SendLog(ip, mac, "1.3.6.1.4.1.12619.1.3.33.0");
-                        variables = await SNMPHelper.GetAsync(ip, "1.3.6.1.4.1.12619.1.3.33.0");
+                        SendLog(ip, mac, OIDModel.GetMute);
+                        variables = await SNMPHelper.GetAsync(ip, OIDModel.GetMute);
                         break;
                     case QueryType.InfoVisiable:
-                        SendLog(ip, mac, "1.3.6.1.4.1.12619.1.3.34.0");
-                        variables = await SNMPHelper.GetAsync(ip, "1.3.6.1.4.1.12619.1.3.34.0");
+                        SendLog(ip, mac, OIDModel.GetSourceInfo);
+                        variables = await SNMPHelper.GetAsync(ip, OIDModel.GetSourceInfo);
                         break;
                     case QueryType.PanelID:
-                        SendLog(ip, mac, "1.3.6.1.4.1.12619.1.3.35.0");
-                        variables = await SNMPHelper.GetAsync(ip, "1.3.6.1.4.1.12619.1.3.35.0");
+                        SendLog(ip, mac, OIDModel.GetPanelID);
+                        variables = await SNMPHelper.GetAsync(ip, OIDModel.GetPanelID);
                         break;
                     case QueryType.EnergysaveMode:
-                        SendLog(ip, mac, "1.3.6.1.4.1.12619.1.3.38.0");
-                        variables = await SNMPHelper.GetAsync(ip, "1.3.6.1.4.1.12619.1.3.38.0");
+                        SendLog(ip, mac, OIDModel.GetEnergysaveMode);
+                        variables = await SNMPHelper.GetAsync(ip, OIDModel.GetEnergysaveMode);
                         break;
                     case QueryType.SerialNumber:
-                        SendLog(ip, mac, "1.3.6.1.4.1.12619.1.3.37.0");
-                        variables = await SNMPHelper.GetAsync(ip, "1.3.6.1.4.1.12619.1.3.37.0");
+                        SendLog(ip, mac, OIDModel.GetSerialNumber);
+                        variables = await SNMPHelper.GetAsync(ip, OIDModel.GetSerialNumber);
                         break;
                     // WIFIMac and EthernetMAC both read the same OID, so both query types return
                     // the same value.
                     case QueryType.WIFIMac:
-                        SendLog(ip, mac, "1.3.6.1.4.1.12619.1.3.13.0");
-                        variables = await SNMPHelper.GetAsync(ip, "1.3.6.1.4.1.12619.1.3.13.0");
+                        SendLog(ip, mac, OIDModel.GetMAC);
+                        variables = await SNMPHelper.GetAsync(ip, OIDModel.GetMAC);
                         break;
                     case QueryType.ModelType:
-                        SendLog(ip, mac, "1.3.6.1.4.1.12619.1.3.27.0");
-                        variables = await SNMPHelper.GetAsync(ip, "1.3.6.1.4.1.12619.1.3.27.0");
+                        SendLog(ip, mac, OIDModel.GetDeviceName);
+                        variables = await SNMPHelper.GetAsync(ip, OIDModel.GetDeviceName);
                         break;
                     case QueryType.FirmwareVer:
-                        SendLog(ip, mac, "1.3.6.1.4.1.12619.1.3.18.0");
-                        variables = await SNMPHelper.GetAsync(ip, "1.3.6.1.4.1.12619.1.3.18.0");
+                        SendLog(ip, mac, OIDModel.GetMainVer);
+                        variables = await SNMPHelper.GetAsync(ip, OIDModel.GetMainVer);
                         break;
                     case QueryType.TotalTime:
-                        SendLog(ip, mac, "1.3.6.1.4.1.12619.1.3.40.0");
-                        variables = await SNMPHelper.GetAsync(ip, "1.3.6.1.4.1.12619.1.3.40.0");
+                        SendLog(ip, mac, OIDModel.GetTotalTime);
+                        variables = await SNMPHelper.GetAsync(ip, OIDModel.GetTotalTime);
                         break;
                     case QueryType.PanelInfo:
-                        SendLog(ip, mac, "1.3.6.1.4.1.12619.1.3.39.0");
-                        variables = await SNMPHelper.GetAsync(ip, "1.3.6.1.4.1.12619.1.3.39.0");
+                        SendLog(ip, mac, OIDModel.GetPanelInfo);
+                        variables = await SNMPHelper.GetAsync(ip, OIDModel.GetPanelInfo);
                         break;
                     case QueryType.EthernetMAC:
-                        SendLog(ip, mac, "1.3.6.1.4.1.12619.1.3.13.0");
-                        variables = await SNMPHelper.GetAsync(ip, "1.3.6.1.4.1.12619.1.3.13.0");
+                        SendLog(ip, mac, OIDModel.GetMAC);
+                        variables = await SNMPHelper.GetAsync(ip, OIDModel.GetMAC);
                         break;
                     case QueryType.SystemID:
-                        SendLog(ip, mac, "1.3.6.1.4.1.12619.1.3.36.0");
-                        variables = await SNMPHelper.GetAsync(ip, "1.3.6.1.4.1.12619.1.3.36.0");
+                        SendLog(ip, mac, OIDModel.GetSystemID);
+                        variables = await SNMPHelper.GetAsync(ip, OIDModel.GetSystemID);
                         break;
                     case QueryType.LastRunTime:
-                        SendLog(ip, mac, "1.3.6.1.4.1.12619.1.3.41.0");
-                        variables = await SNMPHelper.GetAsync(ip, "1.3.6.1.4.1.12619.1.3.41.0");
+                        SendLog(ip, mac, OIDModel.GetLastRunTime);
+                        variables = await SNMPHelper.GetAsync(ip, OIDModel.GetLastRunTime);
                         break;
                     case QueryType.CurrentRunTime:
-                        SendLog(ip, mac, "1.3.6.1.4.1.12619.1.3.42.0");
-                        variables = await SNMPHelper.GetAsync(ip, "1.3.6.1.4.1.12619.1.3.42.0");
+                        SendLog(ip, mac, OIDModel.GetRunningTime);
+                        variables = await SNMPHelper.GetAsync(ip, OIDModel.GetRunningTime);
                         break;
                     // An unlisted query type leaves variables null; GetQuery then fails on First()
                     // and GetQueryAll on the foreach, so every QueryType member reached by callers
@@ -457,7 +457,7 @@ namespace SCommTest.Utils
                     {
                         // The Set is sent before anything is logged, so if it throws, no send
                         // record appears for that panel.
-                        SNMPHelper.Set(ipmacvm.Ip, ModelHelper.GetCmdByCmdStr(comStr), "1.3.6.1.4.1.12619.1.4.1.0");
+                        SNMPHelper.Set(ipmacvm.Ip, ModelHelper.GetCmdByCmdStr(comStr), OIDModel.SetRs232);
                         ViewModelStatic.LogTable.LogInfoAppend(new List<Tuple<string, System.Windows.Media.Brush>> {
                     new Tuple<string, System.Windows.Media.Brush>("Send-----------", System.Windows.Media.Brushes.Red),
                 } );
@@ -471,7 +471,7 @@ namespace SCommTest.Utils
                 });
 
                         ViewModelStatic.LogTable.LogInfoAppend(new List<Tuple<string, System.Windows.Media.Brush>> {
-                    new Tuple<string, System.Windows.Media.Brush>("OIDModel:", System.Windows.Media.Brushes.Red), new Tuple<string,System.Windows.Media.Brush>("1.3.6.1.4.1.12619.1.4.1.0", System.Windows.Media.Brushes.Green),
+                    new Tuple<string, System.Windows.Media.Brush>("OIDModel:", System.Windows.Media.Brushes.Red), new Tuple<string,System.Windows.Media.Brush>(OIDModel.SetRs232, System.Windows.Media.Brushes.Green),
                 });
 
                         ViewModelStatic.LogTable.LogInfoAppend(new List<Tuple<string, System.Windows.Media.Brush>> {
@@ -508,7 +508,7 @@ namespace SCommTest.Utils
                 {
                     // The Set for each panel runs on the calling thread before its log entry, and
                     // nothing catches a failure, so one failing panel stops the loop for the rest.
-                    SNMPHelper.Set(ipmacvm.Ip, ModelHelper.GetCmdByCmdStr(comStr, value), "1.3.6.1.4.1.12619.1.4.1.0");
+                    SNMPHelper.Set(ipmacvm.Ip, ModelHelper.GetCmdByCmdStr(comStr, value), OIDModel.SetRs232);
                     // The log writes are marshalled to the UI thread, which implies this overload
                     // may be called from a worker thread. Dispatcher.Invoke blocks until the UI
                     // thread has run them, so calling it from a thread the UI thread is waiting on
@@ -528,7 +528,7 @@ namespace SCommTest.Utils
                 });
 
                         ViewModelStatic.LogTable.LogInfoAppend(new List<Tuple<string, System.Windows.Media.Brush>> {
-                    new Tuple<string, System.Windows.Media.Brush>("OIDModel:", System.Windows.Media.Brushes.Red), new Tuple<string,System.Windows.Media.Brush>("1.3.6.1.4.1.12619.1.4.1.0", System.Windows.Media.Brushes.Green),
+                    new Tuple<string, System.Windows.Media.Brush>("OIDModel:", System.Windows.Media.Brushes.Red), new Tuple<string,System.Windows.Media.Brush>(OIDModel.SetRs232, System.Windows.Media.Brushes.Green),
                 });
 
                         ViewModelStatic.LogTable.LogInfoAppend(new List<Tuple<string, System.Windows.Media.Brush>> {
@@ -572,7 +572,7 @@ namespace SCommTest.Utils
                         bArr = HexHelper.StrToASCHexs( comStr);
                         // No try here, so a failure on one panel aborts sending to the remaining
                         // selected panels.
-                        SNMPHelper.Set(ipmacvm.Ip, bArr, "1.3.6.1.4.1.12619.1.4.1.0");
+                        SNMPHelper.Set(ipmacvm.Ip, bArr, OIDModel.SetRs232);
                         ViewModelStatic.LogTable.LogInfoAppend(new List<Tuple<string, System.Windows.Media.Brush>> {
                     new Tuple<string, System.Windows.Media.Brush>("Send-----------", System.Windows.Media.Brushes.Red),
                 } );
@@ -586,7 +586,7 @@ namespace SCommTest.Utils
                 });
 
                         ViewModelStatic.LogTable.LogInfoAppend(new List<Tuple<string, System.Windows.Media.Brush>> {
-                    new Tuple<string, System.Windows.Media.Brush>("OIDModel:", System.Windows.Media.Brushes.Red), new Tuple<string,System.Windows.Media.Brush>("1.3.6.1.4.1.12619.1.4.1.0", System.Windows.Media.Brushes.Green),
+                    new Tuple<string, System.Windows.Media.Brush>("OIDModel:", System.Windows.Media.Brushes.Red), new Tuple<string,System.Windows.Media.Brush>(OIDModel.SetRs232, System.Windows.Media.Brushes.Green),
                 });
 
                         ViewModelStatic.LogTable.LogInfoAppend(new List<Tuple<string, System.Windows.Media.Brush>> {
