@@ -24,7 +24,7 @@ namespace SCommTest.Utils
         /// 得到文件路径
         /// </summary>
         /// 
-        public static string DbPath = Path.Combine(new string[] { Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Callalio", "IPFTool", "Command", "Data.db" });
+        public static string DbPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Callalio", "IPFTool", "Command", "Data.db");
 
         /// <summary>
         /// 检查是否存在数据库,如果不存在就创建,存在就更新数据库
@@ -113,7 +113,7 @@ namespace SCommTest.Utils
             ViewModelStatic.SettingTitleWithCmdViewModel.TitleCmdVM.Clear();
             if (dt.Rows.Count > 0)
             {
-                foreach (System.Data.DataRow row in dt.Rows)
+                foreach (DataRow row in dt.Rows)
                 {
                     ViewModelStatic.SettingTitleWithCmdViewModel.TitleCmdVM.Add(new TitleCmdViewModel { Title = (String)row.ItemArray[0], Cmd = (String)row.ItemArray[1] });
                 }
@@ -226,14 +226,14 @@ namespace SCommTest.Utils
         }
 
         /// <summary>
-        /// Ⅰ修改数据
+        /// 修改数据
         /// </summary>
-        public static void UpdateSetting(string FieId, string value)
+        public static void UpdateSetting(string fieldName, string value)
         {
             SQLiteConnection dbConnection = new SQLiteConnection("Data Source=" + DbHelper.DbPath + ";Version=3;");
-            // FieId is pasted into the SQL, so pass only the setters' fixed column names; the
+            // fieldName is pasted into the SQL, so pass only the setters' fixed column names; the
             // value goes in as a parameter.
-            string sql = "update TblSetting set [" + FieId + "] = @value";
+            string sql = "update TblSetting set [" + fieldName + "] = @value";
             SQLiteCommand command = new SQLiteCommand(sql, dbConnection);
             command.Parameters.AddWithValue("@value", value);
             dbConnection.Open();
@@ -275,7 +275,7 @@ namespace SCommTest.Utils
         }
 
         /// <summary>
-        /// Ⅰ检查字段是否存在
+        /// 检查字段是否存在
         /// </summary>
         /// <param name="tableName">表名</param>
         /// <param name="fieldName">列名</param>
@@ -297,7 +297,7 @@ namespace SCommTest.Utils
         }
 
         /// <summary>
-        /// Ⅰ执行sql语句，返回DataSet
+        /// 执行sql语句，返回DataSet
         /// </summary>
         /// <param name="connectionString">连接字符串</param>
         /// <param name="commandText">TSQL命令</param>
@@ -326,7 +326,7 @@ namespace SCommTest.Utils
         }
 
         /// <summary>
-        /// Ⅰ添加新字段
+        /// 添加新字段
         /// </summary>
         private void NewField(string tableName, string fieldName, string fieldType)
         {
@@ -342,7 +342,7 @@ namespace SCommTest.Utils
         }
 
         /// <summary>
-        /// Ⅰ创建数据库
+        /// 创建数据库
         /// </summary>
         private void CreateNewDatabase(string dbName)
         {
