@@ -133,16 +133,16 @@ namespace SCommTest.UI
             {
                 // Looks up the mode command by its display title; a title missing from the list
                 // would throw here.
-                string SetPWRH = ComboxListHelper.TimerPowerOnModles.Where(o => o.Title == Vm.TimerPowerOn).FirstOrDefault().Commamd;
+                string timerModeCmd = ComboxListHelper.TimerPowerOnModles.Where(o => o.Title == Vm.TimerPowerOn).FirstOrDefault().Commamd;
                 // Hour and minute go out as two uppercase hex digits, e.g. 9 -> "09", 14 -> "0E",
                 // 23 -> "17".
-                string H = System.Convert.ToString(Vm.OnHour, 16).ToUpper();
+                string H = Convert.ToString(Vm.OnHour, 16).ToUpper();
                 if (H.Length == 1)
                 {
                     H = "0" + H;
                 }
 
-                string M = System.Convert.ToString(Vm.OnMinute, 16).ToUpper();
+                string M = Convert.ToString(Vm.OnMinute, 16).ToUpper();
                 if (M.Length == 1)
                 {
                     M = "0" + M;
@@ -150,9 +150,9 @@ namespace SCommTest.UI
                 // The template holds HH and MM placeholders; HH is replaced first, so a template
                 // already containing "MM" elsewhere would also be changed.
                 string CMDSetPNP = ModelHelper.JalleTraModel.Cmds.Where(o => o.Name == "CMD_SET_PNP").FirstOrDefault().Value.Replace("HH", H);  // 格式定时开机(HHMM)
-                 CMDSetPNP = CMDSetPNP.Replace("MM", M.ToString());
+                CMDSetPNP = CMDSetPNP.Replace("MM", M);
                 // The mode command is sent before the time command.
-                CMDIO.SetKey(SetPWRH);
+                CMDIO.SetKey(timerModeCmd);
                 CMDIO.SetKeyByButton(CMDSetPNP);
             }
         }
@@ -165,24 +165,24 @@ namespace SCommTest.UI
             else
             {
                 // Same as power-on, using the off-timer modes and the CMD_SET_PFP template.
-                string SetPWRH = ComboxListHelper.TimerPowerOffModles.Where(o => o.Title == Vm.TimerPowerOff).FirstOrDefault().Commamd;
-                string H = System.Convert.ToString(Vm.OffHour, 16).ToUpper();
+                string timerModeCmd = ComboxListHelper.TimerPowerOffModles.Where(o => o.Title == Vm.TimerPowerOff).FirstOrDefault().Commamd;
+                string H = Convert.ToString(Vm.OffHour, 16).ToUpper();
                 if (H.Length == 1)
                 {
                     H = "0" + H;
                 }
 
-                string M = System.Convert.ToString(Vm.OffMinute, 16).ToUpper();
+                string M = Convert.ToString(Vm.OffMinute, 16).ToUpper();
                 if (M.Length == 1)
                 {
                     M = "0" + M;
                 }
 
-                string CMDSetPNP = ModelHelper.JalleTraModel.Cmds.Where(o => o.Name == "CMD_SET_PFP").FirstOrDefault().Value.Replace("HH", H); // 格式定时关机(HHMM)
-                CMDSetPNP = CMDSetPNP.Replace("MM", M.ToString());
+                string CMDSetPFP = ModelHelper.JalleTraModel.Cmds.Where(o => o.Name == "CMD_SET_PFP").FirstOrDefault().Value.Replace("HH", H); // 格式定时关机(HHMM)
+                CMDSetPFP = CMDSetPFP.Replace("MM", M);
 
-                CMDIO.SetKey(SetPWRH);
-                CMDIO.SetKeyByButton(CMDSetPNP);
+                CMDIO.SetKey(timerModeCmd);
+                CMDIO.SetKeyByButton(CMDSetPFP);
             }
         }
     }
