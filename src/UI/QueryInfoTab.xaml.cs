@@ -365,7 +365,7 @@ namespace SCommTest.UI
         /// Red like GetRunOne but with no line break, so text added after it continues on the same
         /// line.
         /// </summary>
-        public Run SS(string str)
+        public Run GetRedRun(string str)
         {
             Run run = new Run();
             run.Text = str;
@@ -395,11 +395,11 @@ namespace SCommTest.UI
                     // Digits are read left to right as TouchLock, KeypadLock, RemoteLock, so
                     // TouchLock is the bit worth 4 and RemoteLock the bit worth 1. For example "6"
                     // gives "110", which is touch and keypad ON and remote OFF.
-                    string a = GetThree(item.Data);
+                    string lockBits = GetThree(item.Data);
                     TbInfo.Inlines.Add(GetRunOne("Ip:" + item.Ip + " Mac:" + item.Mac));
-                    TbInfo.Inlines.Add(GetRunTwo("TouchLock:" + GetOnOff(a.Substring(0, 1))));
-                    TbInfo.Inlines.Add(GetRunTwo("KeypadLock:" + GetOnOff(a.Substring(1, 1))));
-                    TbInfo.Inlines.Add(GetRunTwo("RemoteLock:" + GetOnOff(a.Substring(2, 1))));
+                    TbInfo.Inlines.Add(GetRunTwo("TouchLock:" + GetOnOff(lockBits.Substring(0, 1))));
+                    TbInfo.Inlines.Add(GetRunTwo("KeypadLock:" + GetOnOff(lockBits.Substring(1, 1))));
+                    TbInfo.Inlines.Add(GetRunTwo("RemoteLock:" + GetOnOff(lockBits.Substring(2, 1))));
 
                 }
 
@@ -754,9 +754,9 @@ namespace SCommTest.UI
 
                     int minute = (seconds % 3600) / 60;
 
-                    int ss = seconds % 60;
+                    int second = seconds % 60;
                     TbInfo.Inlines.Add(GetRunOne("Ip:" + item.Ip + " Mac:" + item.Mac));
-                    TbInfo.Inlines.Add(GetRunTwo(item.type.ToString()+":  "+ hour.ToString() +":"+ minute.ToString() +":"+ ss.ToString()));
+                    TbInfo.Inlines.Add(GetRunTwo(item.type.ToString()+":  "+ hour.ToString() +":"+ minute.ToString() +":"+ second.ToString()));
 
                 }
 
@@ -877,10 +877,10 @@ namespace SCommTest.UI
                     {
                         // Same bit order as the single Lock query: the first of the three digits
                         // is TouchLock and the last is RemoteLock.
-                        string a = GetThree(o.Data);
-                        TbInfo.Inlines.Add(GetRunTwo("TouchLock:" + GetOnOff(a.Substring(0, 1))));
-                        TbInfo.Inlines.Add(GetRunTwo("KeypadLock:" + GetOnOff(a.Substring(1, 1))));
-                        TbInfo.Inlines.Add(GetRunTwo("RemoteLock:" + GetOnOff(a.Substring(2, 1))));
+                        string lockBits = GetThree(o.Data);
+                        TbInfo.Inlines.Add(GetRunTwo("TouchLock:" + GetOnOff(lockBits.Substring(0, 1))));
+                        TbInfo.Inlines.Add(GetRunTwo("KeypadLock:" + GetOnOff(lockBits.Substring(1, 1))));
+                        TbInfo.Inlines.Add(GetRunTwo("RemoteLock:" + GetOnOff(lockBits.Substring(2, 1))));
                     }
                     else if (o.type == QueryType.BacklightUnit || o.type == QueryType.Mute || o.type == QueryType.InfoVisiable)
                     {
