@@ -20,7 +20,7 @@ namespace SCommTest
         /// Toggled by the log button; true while the log panel is shown. It is static, so every
         /// MainWindow instance shares it.
         /// </summary>
-        public static bool Flag = false;
+        public static bool IsLogShown = false;
 
         public MainWindow()
         {
@@ -105,8 +105,8 @@ namespace SCommTest
 
         private void BtnLog_Click(object sender, RoutedEventArgs e)
         {
-            Flag = !Flag;
-            if (Flag)
+            IsLogShown = !IsLogShown;
+            if (IsLogShown)
             {
                 BorLog.Visibility = Visibility.Visible;
             }
