@@ -71,7 +71,7 @@ namespace SCommTest.UI
             {
                 // A failed read leaves the timer stopped and the progress panel visible, so
                 // polling does not resume until Upgrade is clicked again.
-                this.txtJD.Text = $"Get Failed!";
+                this.txtJD.Text = "Get Failed!";
                 this.BtnUpgrade.IsEnabled = true;
                 var content = FindResource("Lang.OTATab.Upgrading.Failed") as string;
                 this.OTAInfoAppend(new List<Tuple<string, Brush>>() { new Tuple<string, Brush>(content, Brushes.Red) });

@@ -16,8 +16,7 @@ namespace SCommTest.UI
         {
             InitializeComponent();
 
-            TCPViewModel tcpVM = new TCPViewModel();
-            this.DataContext = tcpVM;
+            this.DataContext = new TCPViewModel();
 
         }
 

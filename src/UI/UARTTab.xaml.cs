@@ -13,11 +13,11 @@ namespace SCommTest.UI
         /// <summary>
         /// Created with the field, so DataContext can be set right after InitializeComponent.
         /// </summary>
-        UARTViewModel uARTViewModel = new UARTViewModel();
+        UARTViewModel uartViewModel = new UARTViewModel();
         public UARTTab()
         {
             InitializeComponent();
-            this.DataContext = uARTViewModel;
+            this.DataContext = uartViewModel;
 
             GetMode();
         }

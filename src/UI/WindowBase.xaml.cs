@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Input;
-using SCommTest.UI;
 namespace SCommTest.UI
 {
     /// <summary>
@@ -38,7 +37,7 @@ namespace SCommTest.UI
         /// </summary>
         private void WindowBase_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            if (e.ButtonState == System.Windows.Input.MouseButtonState.Pressed)
+            if (e.ButtonState == MouseButtonState.Pressed)
             {
                 this.DragMove();
             }

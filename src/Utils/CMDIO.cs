@@ -68,12 +68,10 @@ namespace SCommTest.Utils
                 var res = SNMPHelper.Get(ioName.Ip, OIDModel.GetOTADownload);
                 ReceiveLog(ioName.Ip, ioName.Mac, res.First().Data.ToString());
 
-                int _res = 0;
-
                 // Any reply that does not parse as an int reads as 0, the same value returned for
                 // a non-SNMP link, so 0 cannot tell "not started" from "unreadable". An empty
                 // reply throws at First() before this point.
-                return int.TryParse(res.First().Data.ToString(), out _res) ? _res : 0;
+                return int.TryParse(res.First().Data.ToString(), out int progress) ? progress : 0;
             }
             return 0;
         }
@@ -328,9 +326,10 @@ namespace SCommTest.Utils
         }
 
         /// <summary>
-        /// Writes one request block to the log table; the Cmd argument is the OID that is queried.
+        /// Writes one request block to the log table; oid is the OID that is queried, shown as
+        /// "Cmd:".
         /// </summary>
-        private static void SendLog(string Ip, string mac, string Cmd)
+        private static void SendLog(string Ip, string mac, string oid)
         {
             ViewModelStatic.LogTable.LogInfoAppend(new List<Tuple<string, System.Windows.Media.Brush>> {
                     new Tuple<string, System.Windows.Media.Brush>("Send------------", System.Windows.Media.Brushes.Red),
@@ -345,7 +344,7 @@ namespace SCommTest.Utils
                 });
 
             ViewModelStatic.LogTable.LogInfoAppend(new List<Tuple<string, System.Windows.Media.Brush>> {
-                   new Tuple<string, System.Windows.Media.Brush>("Cmd:", System.Windows.Media.Brushes.Red), new Tuple<string,System.Windows.Media.Brush>(Cmd, System.Windows.Media.Brushes.Green),
+                   new Tuple<string, System.Windows.Media.Brush>("Cmd:", System.Windows.Media.Brushes.Red), new Tuple<string,System.Windows.Media.Brush>(oid, System.Windows.Media.Brushes.Green),
                 });
 
             ViewModelStatic.LogTable.LogInfoAppend(new List<Tuple<string, System.Windows.Media.Brush>> {
@@ -372,7 +371,7 @@ namespace SCommTest.Utils
                         // Every QueryType member not excluded below is queried in declaration
                         // order, one awaited request at a time, so the sweep for one panel costs
                         // one round trip per type and the panels are handled one after another.
-                        foreach (var item in Enum.GetValues((typeof(QueryType))))
+                        foreach (var item in Enum.GetValues(typeof(QueryType)))
                         {
                             // These four query types are skipped in the full sweep, so GetQueryAll
                             // never asks for the supported image, sound and source lists or the
@@ -544,7 +543,7 @@ namespace SCommTest.Utils
                         // value 255 gives "ff", so a template expecting two digits gets one digit
                         // for values below 16. This string is only logged; the bytes actually sent
                         // come from ModelHelper.GetCmdByCmdStr(comStr, value).
-                        string cmd = ModelHelper.JalleTraModel.Cmds.Where(o => o.Name == comStr).First().Value.Replace("XX", string.Format(Convert.ToString(value, 16)));
+                        string cmd = ModelHelper.JalleTraModel.Cmds.Where(o => o.Name == comStr).First().Value.Replace("XX", Convert.ToString(value, 16));
                         ViewModelStatic.LogTable.LogInfoAppend(new List<Tuple<string, System.Windows.Media.Brush>> {
                    new Tuple<string, System.Windows.Media.Brush>("Cmd:", System.Windows.Media.Brushes.Red), new Tuple<string,System.Windows.Media.Brush>(cmd, System.Windows.Media.Brushes.Green),
                 });

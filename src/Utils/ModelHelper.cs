@@ -22,14 +22,14 @@ namespace SCommTest.Utils
             {
                 if (!string.IsNullOrEmpty(JalleTraXml))
                 {
-                    ModelHelper.JalleTraModel = XmlHelper.XmlDeserializeFromFile<JalleTraCmdModel>(JalleTraXml, Encoding.UTF8);
+                    JalleTraModel = XmlHelper.XmlDeserializeFromFile<JalleTraCmdModel>(JalleTraXml, Encoding.UTF8);
                 }
             }
             else
             {
                 if (!string.IsNullOrEmpty(PublicXml))
                 {
-                    ModelHelper.JalleTraModel = XmlHelper.XmlDeserializeFromFile<JalleTraCmdModel>(PublicXml, Encoding.UTF8);
+                    JalleTraModel = XmlHelper.XmlDeserializeFromFile<JalleTraCmdModel>(PublicXml, Encoding.UTF8);
                 }
             }
         }

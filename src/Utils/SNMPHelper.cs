@@ -68,7 +68,7 @@ namespace SCommTest.Utils
             IList<Variable> result = new List<Variable>();
             // Appends into result and stops at the end of the oid's subtree; the count Walk
             // returns is not used.
-            int endResult = Messenger.Walk(SNMP_VER,
+            Messenger.Walk(SNMP_VER,
                                         new IPEndPoint(IPAddress.Parse(ip), SNMP_PORT), 
                                         new OctetString("public"),
                                         new ObjectIdentifier(oid),

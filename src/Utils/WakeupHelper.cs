@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 
@@ -19,9 +18,9 @@ namespace SCommTest.Utils
             //构建发送数据
             byte[] dgram = new byte[102];
             //头部6个byte都是0XFF
-            for (int i = 0; i < 6; i++) dgram[i] = (byte)0XFF;
+            for (int i = 0; i < 6; i++) dgram[i] = 0xFF;
             //按照16进制拆分出16个byte    
-            byte[] buff = HexHelper. StrToHexs(mac);
+            byte[] buff = HexHelper.StrToHexs(mac);
             //复制
             for (int i = 1; i <= 16; i++)
             {
@@ -29,7 +28,7 @@ namespace SCommTest.Utils
                 // offset i*6, so the last copy ends at byte 101.
                 for (int j = 0; j < 6; j++) dgram[i * 6 + j] = buff[j];
             }
-            udc.Send(dgram, dgram.Count());
+            udc.Send(dgram, dgram.Length);
         }
     }
 }
