@@ -125,7 +125,7 @@ namespace SCommTest.Utils
         /// <param name="ip"></param>
         /// <param name="queryType">QueryType</param>
         /// <returns></returns>
-        public static async Task<IList<Variable>> SortEnum(string ip,string mac,QueryType queryType)
+        public static async Task<IList<Variable>> QueryByType(string ip,string mac,QueryType queryType)
         {
             try
             {
@@ -278,7 +278,7 @@ namespace SCommTest.Utils
                         IpMac ipwithmac = new IpMac();
                         ipwithmac.Ip = ipmac.Ip;
                         ipwithmac.Mac = ipmac.Mac;
-                        var variables = await SortEnum(ipmac.Ip,ipmac.Mac, queryType);
+                        var variables = await QueryByType(ipmac.Ip,ipmac.Mac, queryType);
                         ipwithmac.type = queryType;
                         // Only the first variable of the reply is kept; an empty reply makes
                         // First() throw and ends the loop for all remaining selected panels.
@@ -381,7 +381,7 @@ namespace SCommTest.Utils
                             {
                                 continue;
                             }
-                            var variables = await SortEnum(ipmac.Ip, ipmac.Mac,(QueryType)item);
+                            var variables = await QueryByType(ipmac.Ip, ipmac.Mac,(QueryType)item);
                             // Every variable in the reply is recorded, not just the first, so one
                             // QueryType may add several IdData entries for a panel. The same reply
                             // data is also logged once per variable.
