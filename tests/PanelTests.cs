@@ -1,5 +1,6 @@
 using Lextm.SharpSnmpLib;
 using Lextm.SharpSnmpLib.Messaging;
+using SCommTest.Model;
 using SCommTest.Utils;
 using System;
 using System.Collections.Generic;
@@ -57,10 +58,10 @@ namespace SCommTest.Tests
         [Fact]
         public async Task QueryGivesThePanelsNumbersAndText()
         {
-            var volume = await SNMPHelper.GetAsync(Panel, "1.3.6.1.4.1.12619.1.3.2.0");
+            var volume = await SNMPHelper.GetAsync(Panel, OIDModel.GetVolume);
             Assert.Equal("30", volume.Single().Data.ToString());
 
-            var firmware = await SNMPHelper.GetAsync(Panel, "1.3.6.1.4.1.12619.1.3.18.0");
+            var firmware = await SNMPHelper.GetAsync(Panel, OIDModel.GetMainVer);
             Assert.Equal("1.3.6.1.4.1.12619.1.3.18.0", firmware.Single().Id.ToString());
             Assert.Equal("V1.0.3", firmware.Single().Data.ToString());
         }
@@ -78,11 +79,11 @@ namespace SCommTest.Tests
             {
                 SNMPHelper.SNMPinit(VersionCode.V1, ((IPEndPoint)silent.Client.LocalEndPoint).Port, 500);
 
-                var get = SNMPHelper.GetAsync(Panel, "1.3.6.1.4.1.12619.1.3.2.0");
+                var get = SNMPHelper.GetAsync(Panel, OIDModel.GetVolume);
                 Assert.False(get.IsCompleted);
                 await Assert.ThrowsAsync<SnmpException>(() => get);
 
-                var set = SNMPHelper.SetAsync(Panel, HexHelper.StrToASCHexs("A5 0F 5A"), "1.3.6.1.4.1.12619.1.4.1.0");
+                var set = SNMPHelper.SetAsync(Panel, HexHelper.StrToASCHexs("A5 0F 5A"), OIDModel.SetRs232);
                 Assert.Same(set, await Task.WhenAny(set, Task.Delay(5000)));
                 await Assert.ThrowsAnyAsync<OperationCanceledException>(() => set);
             }
@@ -92,12 +93,12 @@ namespace SCommTest.Tests
         public void SentCommandAndUrlAreStoredByThePanel()
         {
             byte[] command = HexHelper.StrToASCHexs("A5 0F 5A");
-            SNMPHelper.Set(Panel, command, "1.3.6.1.4.1.12619.1.4.1.0");
-            Assert.Equal("A50F5A", SNMPHelper.Get(Panel, "1.3.6.1.4.1.12619.1.4.1.0").Single().Data.ToString());
+            SNMPHelper.Set(Panel, command, OIDModel.SetRs232);
+            Assert.Equal("A50F5A", SNMPHelper.Get(Panel, OIDModel.SetRs232).Single().Data.ToString());
 
             string url = "http://updates.example/panel/fw-1.0.4.bin";
-            SNMPHelper.Set(Panel, Encoding.ASCII.GetBytes(url), "1.3.6.1.4.1.12619.1.4.2.0");
-            Assert.Equal(url, SNMPHelper.Get(Panel, "1.3.6.1.4.1.12619.1.4.2.0").Single().Data.ToString());
+            SNMPHelper.Set(Panel, Encoding.ASCII.GetBytes(url), OIDModel.SetOTAURL);
+            Assert.Equal(url, SNMPHelper.Get(Panel, OIDModel.SetOTAURL).Single().Data.ToString());
         }
 
         [Fact]
@@ -112,7 +113,7 @@ namespace SCommTest.Tests
 
             Assert.Equal(expected, walked.Select(o => o.Id.ToString()));
             Assert.Equal("30", walked[0].Data.ToString());
-            Assert.Equal(PanelMac, walked.Single(o => o.Id.ToString() == "1.3.6.1.4.1.12619.1.3.13.0").Data.ToString());
+            Assert.Equal(PanelMac, walked.Single(o => o.Id.ToString() == OIDModel.GetMAC).Data.ToString());
         }
 
         [Fact]
